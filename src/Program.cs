@@ -78,10 +78,10 @@ namespace PelbeRo
 
             Console.WriteLine();
             Console.WriteLine();
-            // The colour stays set after the program ends unless reset.
             Console.ForegroundColor = ConsoleColor.Yellow;
             Console.WriteLine("Program made by Torranor");
             Console.ReadLine();
+            Console.ResetColor();
         }
     }
 }
